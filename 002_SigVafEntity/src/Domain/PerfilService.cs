@@ -1,0 +1,61 @@
+using SigVaf.Entity.DAO;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace SigVaf.Entity.Domain
+{
+    /// <summary>
+    /// Each method opens its own SigVafEntities context and disposes it before returning, so
+    /// returned entities are detached.
+    /// </summary>
+    public class PerfilService
+    {
+        public static Perfil GetById(int id)
+        {
+            using (var db = new SigVafEntities())
+            {
+                return db.Perfil.FirstOrDefault(_ => _.idPerfil == id);
+            }
+        }
+
+        public static IList<Perfil> GetAll()
+        {
+            using (var db = new SigVafEntities())
+            {
+                return db.Perfil.ToList();
+            }
+        }
+
+        public static IList<Perfil> GetAllByUsuario (int id)
+        {
+            using (var db = new SigVafEntities())
+            {
+                return db.Perfil.Where(_ => _.Usuario.Any(x => x.idUsuario == id)).ToList();
+            }
+        }
+
+        public static Perfil Save(Perfil perfil)
+        {
+            // The prior row is read in a separate context before saving so the log can record the
+            // before state.
+            var perfilOld = GetById(perfil.idPerfil);
+
+            using (var db = new SigVafEntities())
+            {
+                // Add always marks the entity as new, even when idPerfil is already set.
+                db.Perfil.Add(perfil);
+                var result = db.SaveChanges();
+            }
+
+            // The old row is logged only when one existed, then the saved row is always logged
+            // under "perfilUser".
+            if (perfilOld != null)
+            {
+                LogService<Perfil>.Save("perfilUser", perfilOld);
+            }
+            LogService<Perfil>.Save("perfilUser", perfil);
+
+            return perfil;
+        }
+    }
+}

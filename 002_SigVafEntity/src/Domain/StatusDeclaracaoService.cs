@@ -1,0 +1,40 @@
+using System.Linq;
+using SigVaf.Entity.DAO;
+
+namespace SigVaf.Entity.Domain
+{
+    public class StatusDeclaracaoService
+    {
+        public static StatusDeclaracao Save(StatusDeclaracao status)
+        {
+            // The old version is read in its own context before the save, so the log gets the row
+            // as it was before SaveChanges.
+            var statusAntigo = GetById(status.idStatusDeclaracao);
+
+            using (var sigVafEntities = new SigVafEntities())
+            {
+                // Every call goes through Add, whatever the id.
+                sigVafEntities.StatusDeclaracao.Add(status);
+                sigVafEntities.SaveChanges();
+            }
+
+            // The old version is logged only when the id already existed, and always before the
+            // new version.
+            if (statusAntigo != null)
+            {
+                LogService<StatusDeclaracao>.Save("statusUser", statusAntigo);
+            }
+
+            LogService<StatusDeclaracao>.Save("statusUser", status);
+            return status;
+        }
+
+        public static StatusDeclaracao GetById(int id)
+        {
+            using (var sigVafEntities = new SigVafEntities())
+            {
+                return sigVafEntities.StatusDeclaracao.FirstOrDefault(_ => _.idStatusDeclaracao == id);
+            }
+        }
+    }
+}
