@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SigVaf.Entity.DAO;
 
 namespace SigVaf.Entity.Model.GiaMDB
 {
