@@ -1,0 +1,109 @@
+// Stand-in for SQL Server: EF's own SQL Server manifest and SQL generation
+// (SqlProviderServices), with the generated T-SQL translated to SQLite's dialect and run through
+// Microsoft.Data.Sqlite. Only the differences that the project's queries produce are translated.
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Data.Entity.Core.Common;
+using System.Data.Entity.Core.Common.CommandTrees;
+using System.Data.Entity.Core.Metadata.Edm;
+using System.Data.Entity.SqlServer;
+using System.IO;
+using System.Text.RegularExpressions;
+using Microsoft.Data.Sqlite;
+
+namespace SigVaf.Stubs.SqlServer
+{
+    public class SqlServerProviderServices : DbProviderServices
+    {
+        public static readonly SqlServerProviderServices Instance = new SqlServerProviderServices();
+
+        static readonly DbProviderServices Sql = SqlProviderServices.Instance;
+
+        protected override DbProviderManifest GetDbProviderManifest(string manifestToken)
+        {
+            return Sql.GetProviderManifest(manifestToken);
+        }
+
+        protected override string GetDbProviderManifestToken(DbConnection connection)
+        {
+            return "2008";
+        }
+
+        protected override bool DbDatabaseExists(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
+        {
+            return File.Exists(new SqliteConnectionStringBuilder(connection.ConnectionString).DataSource);
+        }
+
+        protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)
+        {
+            return new SqliteCommandDefinition(Sql.CreateCommandDefinition(providerManifest, commandTree));
+        }
+
+        class SqliteCommandDefinition : DbCommandDefinition
+        {
+            readonly DbCommandDefinition sqlServer;
+
+            public SqliteCommandDefinition(DbCommandDefinition sqlServer)
+            {
+                this.sqlServer = sqlServer;
+            }
+
+            public override DbCommand CreateCommand()
+            {
+                DbCommand source = sqlServer.CreateCommand();
+                var command = new TimeSqliteCommand { CommandText = Translate(source.CommandText) };
+                foreach (DbParameter p in source.Parameters)
+                {
+                    command.Parameters.Add(new SqliteParameter(p.ParameterName, p.Value ?? DBNull.Value) { Direction = p.Direction });
+                }
+                return command;
+            }
+        }
+
+        /// <summary>
+        /// Rewrites the T-SQL that SqlProviderServices generates into SQLite's dialect.
+        /// </summary>
+        public static string Translate(string sql)
+        {
+            sql = sql.Replace("[dbo].", "").Replace("(max)", "");
+            sql = Regex.Replace(sql, @"^INSERT \[", "INSERT INTO [", RegexOptions.Multiline);
+            sql = Regex.Replace(sql, @"^DELETE \[", "DELETE FROM [", RegexOptions.Multiline);
+            if (Regex.IsMatch(sql, @"^(INSERT|UPDATE|DELETE) "))
+            {
+                sql = sql.Replace("\nSELECT ", ";\nSELECT ");
+            }
+            sql = sql.Replace("@@ROWCOUNT", "changes()").Replace("scope_identity()", "last_insert_rowid()");
+            sql = Regex.Replace(sql, @"(?<![\w'])N'", "'");
+            sql = Regex.Replace(sql, @"\bLEN\(", "length(");
+            sql = Regex.Replace(sql, @"DATEPART \((year|month|day), ([^()]+)\)",
+                m => "CAST(strftime('%" + (m.Groups[1].Value == "year" ? "Y" : m.Groups[1].Value == "month" ? "m" : "d") + "', " + m.Groups[2].Value + ") AS int)");
+
+            // SELECT TOP (n) becomes LIMIT n at the end of that SELECT, the innermost first.
+            for (Match top; (top = Regex.Match(sql, @"SELECT TOP \((\d+)\) ", RegexOptions.RightToLeft)).Success;)
+            {
+                int end = top.Index + top.Length, depth = 0;
+                for (; end < sql.Length; end++)
+                {
+                    if (sql[end] == '(') depth++;
+                    else if (sql[end] == ')' && depth-- == 0) break;
+                }
+                sql = sql.Substring(0, end) + " LIMIT " + top.Groups[1].Value + sql.Substring(end);
+                sql = sql.Remove(top.Index + 7, top.Length - 7);
+            }
+            return sql;
+        }
+    }
+
+    /// <summary>
+    /// SQLite has no time type: a column declared "time" is text, and EF reads a TimeSpan through
+    /// GetValue, so the reader hands such a value back as a TimeSpan.
+    /// </summary>
+    class TimeSqliteCommand : SqliteCommand
+    {
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
+        {
+            return new TimeDataReader(base.ExecuteDbDataReader(behavior));
+        }
+    }
+}
