@@ -97,12 +97,15 @@ namespace SigVaf.Stubs.SqlServer
 
     /// <summary>
     /// SQLite has no time type: a column declared "time" is text, and EF reads a TimeSpan through
-    /// GetValue, so the reader hands such a value back as a TimeSpan.
+    /// GetValue, so the reader hands such a value back as a TimeSpan. SQLite's UPPER and LOWER
+    /// change ASCII letters only; SQL Server's change accented ones too.
     /// </summary>
     class TimeSqliteCommand : SqliteCommand
     {
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
+            Connection.CreateFunction("upper", (string text) => text?.ToUpperInvariant(), true);
+            Connection.CreateFunction("lower", (string text) => text?.ToLowerInvariant(), true);
             return new TimeDataReader(base.ExecuteDbDataReader(behavior));
         }
     }
