@@ -82,16 +82,51 @@ namespace SigVaf.Stubs.SqlServer
             // SELECT TOP (n) becomes LIMIT n at the end of that SELECT, the innermost first.
             for (Match top; (top = Regex.Match(sql, @"SELECT TOP \((\d+)\) ", RegexOptions.RightToLeft)).Success;)
             {
-                int end = top.Index + top.Length, depth = 0;
-                for (; end < sql.Length; end++)
-                {
-                    if (sql[end] == '(') depth++;
-                    else if (sql[end] == ')' && depth-- == 0) break;
-                }
+                int end = End(sql, top.Index + top.Length);
                 sql = sql.Substring(0, end) + " LIMIT " + top.Groups[1].Value + sql.Substring(end);
                 sql = sql.Remove(top.Index + 7, top.Length - 7);
             }
+
+            // SQLite has no APPLY. EF applies the included collections to the rows of a derived
+            // table, each branch of the applied query ending in WHERE [outer].[key] = [column]:
+            // that column becomes an output of the branch, and the APPLY a join on it.
+            for (Match apply; (apply = Regex.Match(sql, @"AS (\[\w+\])\s+(CROSS|OUTER) APPLY\s+\(")).Success;)
+            {
+                int start = apply.Index + apply.Length, end = End(sql, start);
+                string applied = sql.Substring(start, end - start), key = null;
+                var branches = Regex.Matches(applied, @"WHERE " + Regex.Escape(apply.Groups[1].Value) + @"\.(\[\w+\]) = (\[\w+\]\.\[\w+\])(?=\s*(\n\s*UNION ALL|$))");
+                for (int i = branches.Count - 1; i >= 0; i--)
+                {
+                    Match where = branches[i];
+                    int from = where.Index, depth = 0;
+                    while (--from > 0 && !(depth == 0 && string.CompareOrdinal(applied, from, "FROM ", 0, 5) == 0))
+                    {
+                        if (applied[from] == ')') depth++;
+                        else if (applied[from] == '(') depth--;
+                    }
+                    key = where.Groups[1].Value;
+                    applied = applied.Remove(where.Index, where.Length).Insert(from, ", " + where.Groups[2].Value + " AS [ApplyKey] ");
+                }
+                Match alias = new Regex(@"\)\s*AS (\[\w+\])").Match(sql, end);
+                sql = sql.Substring(0, apply.Index) + "AS " + apply.Groups[1].Value + (apply.Groups[2].Value == "CROSS" ? " INNER" : " LEFT OUTER")
+                    + " JOIN (" + applied + ") AS " + alias.Groups[1].Value + " ON " + apply.Groups[1].Value + "." + key + " = " + alias.Groups[1].Value + ".[ApplyKey]"
+                    + sql.Substring(alias.Index + alias.Length);
+            }
             return sql;
+        }
+
+        /// <summary>
+        /// The index of the parenthesis that closes the text starting at start, or the end of sql.
+        /// </summary>
+        static int End(string sql, int start)
+        {
+            int end = start, depth = 0;
+            for (; end < sql.Length; end++)
+            {
+                if (sql[end] == '(') depth++;
+                else if (sql[end] == ')' && depth-- == 0) break;
+            }
+            return end;
         }
     }
 
