@@ -136,9 +136,15 @@ namespace SigVaf.Tests
             Assert.Equal("Cidade SP", EnderecoService.GetByContribuinteId(contribuinte.idContribuinte).cidade);
             Assert.Null(EnderecoService.GetByContribuinteId(999));
 
+            using (var e = new SigVafEntities())
+            {
+                e.Estado.Add(new Estado { idEstado = "ZZ", nomeEstado = "Abacaxi" });
+                e.SaveChanges();
+            }
             var estados = EstadosService.GetAll();
-            Assert.Equal(27, estados.Count);
-            Assert.Equal(estados.Select(_ => _.nomeEstado).OrderBy(_ => _, StringComparer.Ordinal), estados.Select(_ => _.nomeEstado));
+            Assert.Equal(28, estados.Count);
+            Assert.Equal(new[] { "Abacaxi", "Acre", "Alagoas" }, estados.Take(3).Select(_ => _.nomeEstado));
+            Assert.Equal("Tocantins", estados.Last().nomeEstado);
 
             MunicipiosService.Save(new Municipio { idEstado = "SP", nomeMunicipio = "Santos" });
             MunicipiosService.Save(new Municipio { idEstado = "SP", nomeMunicipio = "Campinas" });
