@@ -6,9 +6,7 @@ using System.Data;
 using System.Data.Common;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Core.Common.CommandTrees;
-using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.Entity.SqlServer;
-using System.IO;
 using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
 
@@ -30,11 +28,6 @@ namespace SigVaf.Stubs.SqlServer
             return "2008";
         }
 
-        protected override bool DbDatabaseExists(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
-        {
-            return File.Exists(new SqliteConnectionStringBuilder(connection.ConnectionString).DataSource);
-        }
-
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)
         {
             return new SqliteCommandDefinition(Sql.CreateCommandDefinition(providerManifest, commandTree));
@@ -52,7 +45,7 @@ namespace SigVaf.Stubs.SqlServer
             public override DbCommand CreateCommand()
             {
                 DbCommand source = sqlServer.CreateCommand();
-                var command = new TimeSqliteCommand { CommandText = Translate(source.CommandText) };
+                var command = new StandInCommand { CommandText = Translate(source.CommandText) };
                 foreach (DbParameter p in source.Parameters)
                 {
                     command.Parameters.Add(new SqliteParameter(p.ParameterName, p.Value ?? DBNull.Value) { Direction = p.Direction });
@@ -64,7 +57,7 @@ namespace SigVaf.Stubs.SqlServer
         /// <summary>
         /// Rewrites the T-SQL that SqlProviderServices generates into SQLite's dialect.
         /// </summary>
-        public static string Translate(string sql)
+        static string Translate(string sql)
         {
             sql = sql.Replace("[dbo].", "").Replace("(max)", "");
             sql = Regex.Replace(sql, @"^INSERT \[", "INSERT INTO [", RegexOptions.Multiline);
@@ -135,7 +128,7 @@ namespace SigVaf.Stubs.SqlServer
     /// GetValue, so the reader hands such a value back as a TimeSpan. SQLite's UPPER and LOWER
     /// change ASCII letters only; SQL Server's change accented ones too.
     /// </summary>
-    class TimeSqliteCommand : SqliteCommand
+    class StandInCommand : SqliteCommand
     {
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
