@@ -4,6 +4,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Core.Common.CommandTrees;
 using System.Data.Entity.SqlServer;
@@ -126,7 +127,8 @@ namespace SigVaf.Stubs.SqlServer
     /// <summary>
     /// SQLite has no time type: a column declared "time" is text, and EF reads a TimeSpan through
     /// GetValue, so the reader hands such a value back as a TimeSpan. SQLite's UPPER and LOWER
-    /// change ASCII letters only; SQL Server's change accented ones too.
+    /// change ASCII letters only; SQL Server's change accented ones too. The schema's NOCASE columns
+    /// compare as SQL Server's case-insensitive collation does, not in byte order.
     /// </summary>
     class StandInCommand : SqliteCommand
     {
@@ -134,6 +136,7 @@ namespace SigVaf.Stubs.SqlServer
         {
             Connection.CreateFunction("upper", (string text) => text?.ToUpperInvariant(), true);
             Connection.CreateFunction("lower", (string text) => text?.ToLowerInvariant(), true);
+            Connection.CreateCollation("NOCASE", (x, y) => string.Compare(x, y, CultureInfo.InvariantCulture, CompareOptions.IgnoreCase));
             return new TimeDataReader(base.ExecuteDbDataReader(behavior));
         }
     }

@@ -145,12 +145,18 @@ namespace SigVaf.Tests
             Assert.Equal(28, estados.Count);
             Assert.Equal(new[] { "Abacaxi", "Acre", "Alagoas" }, estados.Take(3).Select(_ => _.nomeEstado));
             Assert.Equal("Tocantins", estados.Last().nomeEstado);
+            var nomes = estados.Select(_ => _.nomeEstado).ToList();
+            Assert.Equal(new[] { "Pará", "Paraíba", "Paraná", "Pernambuco" }, nomes.Skip(nomes.IndexOf("Pará")).Take(4));
+            Assert.Equal(new[] { "Rio de Janeiro", "Rio Grande do Norte", "Rio Grande do Sul" }, nomes.Skip(nomes.IndexOf("Rio de Janeiro")).Take(3));
+            Assert.Equal(new[] { "Santa Catarina", "São Paulo", "Sergipe" }, nomes.Skip(nomes.IndexOf("Santa Catarina")).Take(3));
 
+            MunicipiosService.Save(new Municipio { idEstado = "SP", nomeMunicipio = "Sorocaba" });
+            MunicipiosService.Save(new Municipio { idEstado = "SP", nomeMunicipio = "São Paulo" });
             MunicipiosService.Save(new Municipio { idEstado = "SP", nomeMunicipio = "Santos" });
             MunicipiosService.Save(new Municipio { idEstado = "SP", nomeMunicipio = "Campinas" });
             MunicipiosService.Save(new Municipio { idEstado = "RJ", nomeMunicipio = "Angra" });
-            Assert.Equal(new[] { "Angra", "Campinas", "Santos" }, MunicipiosService.GetAll().Select(_ => _.nomeMunicipio));
-            Assert.Equal(new[] { "Campinas", "Santos" }, MunicipiosService.GetAllByEstado("SP").Select(_ => _.nomeMunicipio));
+            Assert.Equal(new[] { "Angra", "Campinas", "Santos", "São Paulo", "Sorocaba" }, MunicipiosService.GetAll().Select(_ => _.nomeMunicipio));
+            Assert.Equal(new[] { "Campinas", "Santos", "São Paulo", "Sorocaba" }, MunicipiosService.GetAllByEstado("SP").Select(_ => _.nomeMunicipio));
         }
     }
 }

@@ -48,6 +48,7 @@ namespace SigVaf.Tests
 
             Assert.Equal(2, RelacionamentoCFOPService.Save(origem.idCFOP, new List<int> { destino1.idCFOP, destino2.idCFOP }, true, "teste"));
             Assert.Equal(new[] { 1102, 2102 }, CFOPService.GetAllByIdCFOPOrigem(origem.idCFOP).Select(_ => _.codigoFiscalOperacao).OrderBy(_ => _));
+            var substituidas = RelacionamentoCFOPService.GetAll().Select(_ => _.idRelacionamento).ToList();
 
             Assert.Equal(3, RelacionamentoCFOPService.Save(origem.idCFOP, new List<int> { solto.idCFOP }, false, "teste"));
             var relacao = RelacionamentoCFOPService.GetByIdOrigem(origem.idCFOP);
@@ -56,6 +57,7 @@ namespace SigVaf.Tests
             Assert.False(RelacionamentoCFOPService.GetById(relacao.idRelacionamento).ativo);
             Assert.Equal(5405, CFOPService.GetAllByIdCFOPOrigem(origem.idCFOP).Single().codigoFiscalOperacao);
             Assert.Single(RelacionamentoCFOPService.GetAll());
+            Assert.All(substituidas, id => Assert.Null(RelacionamentoCFOPService.GetById(id)));
             Assert.Null(RelacionamentoCFOPService.GetByIdOrigem(solto.idCFOP));
 
             // 0 lists the CFOPs that are no origin of a relation; an id lists just that one.

@@ -1,12 +1,12 @@
 -- Schema of the SigVaf database (the tables of SigVafModel.ssdl), in the SQL that the
 -- SQL Server stand-in (SQLite) runs, followed by the lookup rows that Enums numbers.
 CREATE TABLE Arquivo (
-    idArquivo INTEGER PRIMARY KEY,
+    idArquivo INTEGER PRIMARY KEY AUTOINCREMENT,
     idEstado nvarchar(2),
     descricao nvarchar
 );
 CREATE TABLE CFOP (
-    idCFOP INTEGER PRIMARY KEY,
+    idCFOP INTEGER PRIMARY KEY AUTOINCREMENT,
     codigoFiscalOperacao int NOT NULL,
     descricao nvarchar,
     utilizacao nvarchar,
@@ -14,19 +14,19 @@ CREATE TABLE CFOP (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE CNAE (
-    idCNAE INTEGER PRIMARY KEY,
+    idCNAE INTEGER PRIMARY KEY AUTOINCREMENT,
     codigo nvarchar,
     descricao nvarchar,
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE CNAEContribuinte (
-    idCNAEContribuinte INTEGER PRIMARY KEY,
+    idCNAEContribuinte INTEGER PRIMARY KEY AUTOINCREMENT,
     idCNAE int NOT NULL,
     idContribuinte int NOT NULL,
     principal bit NOT NULL
 );
 CREATE TABLE Contador (
-    idContador INTEGER PRIMARY KEY,
+    idContador INTEGER PRIMARY KEY AUTOINCREMENT,
     idStatus int NOT NULL,
     cpfCnpj bigint,
     razaoSocial nvarchar,
@@ -38,7 +38,7 @@ CREATE TABLE Contador (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE Contribuinte (
-    idContribuinte INTEGER PRIMARY KEY,
+    idContribuinte INTEGER PRIMARY KEY AUTOINCREMENT,
     idStatus int NOT NULL,
     cpfCnpj bigint,
     razaoSocial nvarchar,
@@ -56,7 +56,7 @@ CREATE TABLE Contribuinte (
     cnae nvarchar
 );
 CREATE TABLE Dipam (
-    idDipam INTEGER PRIMARY KEY,
+    idDipam INTEGER PRIMARY KEY AUTOINCREMENT,
     prefeitura nvarchar,
     municipioSede nvarchar,
     inscricaoEstadual nvarchar,
@@ -84,34 +84,34 @@ CREATE TABLE Dipam (
     inscricaoEstadualConsulta nvarchar
 );
 CREATE TABLE DipamAcrescimoValorAdicionado (
-    idAcrescimoVA INTEGER PRIMARY KEY,
+    idAcrescimoVA INTEGER PRIMARY KEY AUTOINCREMENT,
     idDipam int NOT NULL,
     codigo nvarchar,
     descricao nvarchar,
     valor nvarchar
 );
 CREATE TABLE DipamDeducoesValorAdicionado (
-    idDeducaoVA INTEGER PRIMARY KEY,
+    idDeducaoVA INTEGER PRIMARY KEY AUTOINCREMENT,
     idDipam int NOT NULL,
     codigo nvarchar,
     descricao nvarchar,
     valor nvarchar
 );
 CREATE TABLE DipamRateioMunicipio (
-    idRateio INTEGER PRIMARY KEY,
+    idRateio INTEGER PRIMARY KEY AUTOINCREMENT,
     idDipam int NOT NULL,
     municipio nvarchar,
     valor nvarchar
 );
 CREATE TABLE DipamRateioMunicipioDetalhe (
-    idRateioDetalhe INTEGER PRIMARY KEY,
+    idRateioDetalhe INTEGER PRIMARY KEY AUTOINCREMENT,
     idRateio int NOT NULL,
     codigo nvarchar,
     descricao nvarchar,
     valor nvarchar
 );
 CREATE TABLE DipamValoresOperacoesPrestacoes (
-    idValoresOperacoesPrestacoes INTEGER PRIMARY KEY,
+    idValoresOperacoesPrestacoes INTEGER PRIMARY KEY AUTOINCREMENT,
     idDipam int NOT NULL,
     referencia nvarchar,
     protocolo nvarchar,
@@ -124,7 +124,7 @@ CREATE TABLE DipamValoresOperacoesPrestacoes (
     excl nvarchar
 );
 CREATE TABLE DipamValoresOperacoesPrestacoesDetalhe (
-    idValoresOperacoesPrestacoesDetalhe INTEGER PRIMARY KEY,
+    idValoresOperacoesPrestacoesDetalhe INTEGER PRIMARY KEY AUTOINCREMENT,
     idValoresOperacoesPrestacoes int NOT NULL,
     cfop nvarchar,
     valorContabil nvarchar,
@@ -133,7 +133,7 @@ CREATE TABLE DipamValoresOperacoesPrestacoesDetalhe (
     outros nvarchar
 );
 CREATE TABLE Endereco (
-    idEndereco INTEGER PRIMARY KEY,
+    idEndereco INTEGER PRIMARY KEY AUTOINCREMENT,
     idEstado nvarchar(2),
     idContribuinte int,
     idContador int,
@@ -147,10 +147,10 @@ CREATE TABLE Endereco (
 );
 CREATE TABLE Estado (
     idEstado nvarchar(2) NOT NULL PRIMARY KEY,
-    nomeEstado nvarchar
+    nomeEstado nvarchar COLLATE NOCASE
 );
 CREATE TABLE Formulas (
-    idFormula INTEGER PRIMARY KEY,
+    idFormula INTEGER PRIMARY KEY AUTOINCREMENT,
     idEstado nvarchar(2),
     idCFOP int,
     formula nvarchar,
@@ -161,13 +161,13 @@ CREATE TABLE Formulas (
     idEstado1 nvarchar(2)
 );
 CREATE TABLE IdentificadorArquivo (
-    idIdentificadorArquivo INTEGER PRIMARY KEY,
+    idIdentificadorArquivo INTEGER PRIMARY KEY AUTOINCREMENT,
     idArquivo int NOT NULL,
     descricao nvarchar,
     indicador nvarchar
 );
 CREATE TABLE Layout (
-    idLayout INTEGER PRIMARY KEY,
+    idLayout INTEGER PRIMARY KEY AUTOINCREMENT,
     idIdentificadorArquivo int NOT NULL,
     tamanho nvarchar,
     inicial nvarchar,
@@ -175,7 +175,7 @@ CREATE TABLE Layout (
     campo nvarchar
 );
 CREATE TABLE Log (
-    idLog INTEGER PRIMARY KEY,
+    idLog INTEGER PRIMARY KEY AUTOINCREMENT,
     usuario nvarchar,
     tabela nvarchar,
     idRegistro int NOT NULL,
@@ -183,12 +183,12 @@ CREATE TABLE Log (
     data datetime NOT NULL
 );
 CREATE TABLE MacAddressUsuario (
-    idMac INTEGER PRIMARY KEY,
+    idMac INTEGER PRIMARY KEY AUTOINCREMENT,
     idUsuario int NOT NULL,
     mac nvarchar
 );
 CREATE TABLE Menu (
-    menuId INTEGER PRIMARY KEY,
+    menuId INTEGER PRIMARY KEY AUTOINCREMENT,
     menuPaiId int,
     menuNome nvarchar,
     menuLink nvarchar,
@@ -197,15 +197,15 @@ CREATE TABLE Menu (
     menuOrder int NOT NULL
 );
 CREATE TABLE Municipio (
-    idMunicipio INTEGER PRIMARY KEY,
+    idMunicipio INTEGER PRIMARY KEY AUTOINCREMENT,
     codFazendaSP int,
     codSIAFI nvarchar,
     idEstado nvarchar(2),
-    nomeMunicipio nvarchar,
+    nomeMunicipio nvarchar COLLATE NOCASE,
     cnpjMunicipio nvarchar
 );
 CREATE TABLE Parametros (
-    idParametro INTEGER PRIMARY KEY,
+    idParametro INTEGER PRIMARY KEY AUTOINCREMENT,
     chave nvarchar,
     valor nvarchar,
     descricao nvarchar,
@@ -213,11 +213,11 @@ CREATE TABLE Parametros (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE Perfil (
-    idPerfil INTEGER PRIMARY KEY,
+    idPerfil INTEGER PRIMARY KEY AUTOINCREMENT,
     descricao nvarchar
 );
 CREATE TABLE Pessoa (
-    idPessoa INTEGER PRIMARY KEY,
+    idPessoa INTEGER PRIMARY KEY AUTOINCREMENT,
     idStatus int,
     idUsuario int,
     cpfCnpj bigint,
@@ -229,7 +229,7 @@ CREATE TABLE Pessoa (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE ProtocoloEntrega (
-    idProtocoloEntrega INTEGER PRIMARY KEY,
+    idProtocoloEntrega INTEGER PRIMARY KEY AUTOINCREMENT,
     idSPDocumentoFiscal int,
     idRJDeclaracao bigint,
     idSPED int,
@@ -238,7 +238,7 @@ CREATE TABLE ProtocoloEntrega (
     ip nvarchar
 );
 CREATE TABLE RJAtividade (
-    idAtividade INTEGER PRIMARY KEY,
+    idAtividade INTEGER PRIMARY KEY AUTOINCREMENT,
     idStatusAtividade int NOT NULL,
     idContribuinte int NOT NULL,
     idUsuarioOrigem int NOT NULL,
@@ -248,7 +248,7 @@ CREATE TABLE RJAtividade (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE RJDeclan01 (
-    id01 INTEGER PRIMARY KEY,
+    id01 INTEGER PRIMARY KEY AUTOINCREMENT,
     tipoRegistro int NOT NULL,
     anoBase int NOT NULL,
     dataGeracao datetime NOT NULL,
@@ -267,7 +267,7 @@ CREATE TABLE RJDeclan01 (
     tipoCalculoVA nvarchar
 );
 CREATE TABLE RJDeclan02 (
-    id02 INTEGER PRIMARY KEY,
+    id02 INTEGER PRIMARY KEY AUTOINCREMENT,
     id01 int NOT NULL,
     tipoRegistro int NOT NULL,
     nomeMunicipio nvarchar,
@@ -275,7 +275,7 @@ CREATE TABLE RJDeclan02 (
     resumoDeclaracao03 nvarchar
 );
 CREATE TABLE RJDeclaracao (
-    idDeclaracao INTEGER PRIMARY KEY,
+    idDeclaracao INTEGER PRIMARY KEY AUTOINCREMENT,
     identificador bigint NOT NULL,
     idContribuinte int NOT NULL,
     idContador int,
@@ -303,7 +303,7 @@ CREATE TABLE RJDeclaracao (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE RJDeclaracaoAnalise (
-    idDeclaracaoAnalise INTEGER PRIMARY KEY,
+    idDeclaracaoAnalise INTEGER PRIMARY KEY AUTOINCREMENT,
     idDeclaracao bigint NOT NULL,
     idEntradaSaida int NOT NULL,
     idUsuario int NOT NULL,
@@ -313,7 +313,7 @@ CREATE TABLE RJDeclaracaoAnalise (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE RJEntradaInterestaduais (
-    idEntradaInterestaduais INTEGER PRIMARY KEY,
+    idEntradaInterestaduais INTEGER PRIMARY KEY AUTOINCREMENT,
     tipo nvarchar,
     idDeclaracao bigint NOT NULL,
     identificador bigint NOT NULL,
@@ -326,7 +326,7 @@ CREATE TABLE RJEntradaInterestaduais (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE RJEntradaSaida (
-    idEntradaSaida INTEGER PRIMARY KEY,
+    idEntradaSaida INTEGER PRIMARY KEY AUTOINCREMENT,
     tipo nvarchar,
     idDeclaracao bigint NOT NULL,
     identificador bigint NOT NULL,
@@ -341,7 +341,7 @@ CREATE TABLE RJEntradaSaida (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE RJMovimentacao (
-    idMovimentacao INTEGER PRIMARY KEY,
+    idMovimentacao INTEGER PRIMARY KEY AUTOINCREMENT,
     tipo nvarchar,
     idDeclaracao bigint NOT NULL,
     identificador bigint NOT NULL,
@@ -356,7 +356,7 @@ CREATE TABLE RJMovimentacao (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE RJNotificacao (
-    idNotificacao INTEGER PRIMARY KEY,
+    idNotificacao INTEGER PRIMARY KEY AUTOINCREMENT,
     idDeclaracao bigint NOT NULL,
     idTipoNotificacao int NOT NULL,
     idStatusNotificacao int NOT NULL,
@@ -366,7 +366,7 @@ CREATE TABLE RJNotificacao (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE RJSaidaInterestaduais (
-    idSaidaInterestaduais INTEGER PRIMARY KEY,
+    idSaidaInterestaduais INTEGER PRIMARY KEY AUTOINCREMENT,
     tipo nvarchar,
     idDeclaracao bigint NOT NULL,
     identificador bigint NOT NULL,
@@ -380,7 +380,7 @@ CREATE TABLE RJSaidaInterestaduais (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE RJSaidasZFMALC (
-    idSaidasZFMALC INTEGER PRIMARY KEY,
+    idSaidasZFMALC INTEGER PRIMARY KEY AUTOINCREMENT,
     tipo nvarchar,
     idDeclaracao bigint NOT NULL,
     identificador bigint NOT NULL,
@@ -396,7 +396,7 @@ CREATE TABLE RJSaidasZFMALC (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE RJSceCompEstabelecimento (
-    idSCECompEstabelecimento INTEGER PRIMARY KEY,
+    idSCECompEstabelecimento INTEGER PRIMARY KEY AUTOINCREMENT,
     tipo nvarchar,
     idDeclaracao bigint NOT NULL,
     identificador bigint NOT NULL,
@@ -410,7 +410,7 @@ CREATE TABLE RJSceCompEstabelecimento (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE RJSceCompProprio (
-    idSCECompProprio INTEGER PRIMARY KEY,
+    idSCECompProprio INTEGER PRIMARY KEY AUTOINCREMENT,
     tipo nvarchar,
     idDeclaracao bigint NOT NULL,
     identificador bigint NOT NULL,
@@ -420,7 +420,7 @@ CREATE TABLE RJSceCompProprio (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE RJSceRecebido (
-    idSCERecebido INTEGER PRIMARY KEY,
+    idSCERecebido INTEGER PRIMARY KEY AUTOINCREMENT,
     tipo nvarchar,
     idDeclaracao bigint NOT NULL,
     identificador bigint NOT NULL,
@@ -437,7 +437,7 @@ CREATE TABLE RJSceRecebido (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE RJSceTransferido (
-    idSCETransferido INTEGER PRIMARY KEY,
+    idSCETransferido INTEGER PRIMARY KEY AUTOINCREMENT,
     tipo nvarchar,
     idDeclaracao bigint NOT NULL,
     identificador bigint NOT NULL,
@@ -456,7 +456,7 @@ CREATE TABLE RJSceTransferido (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE Regras (
-    idRegra INTEGER PRIMARY KEY,
+    idRegra INTEGER PRIMARY KEY AUTOINCREMENT,
     idEstado nvarchar(2),
     idCNAE int,
     idCFOP int NOT NULL,
@@ -466,14 +466,14 @@ CREATE TABLE Regras (
     dataCadastro datetime
 );
 CREATE TABLE RelacionamentoCFOP (
-    idRelacionamento INTEGER PRIMARY KEY,
+    idRelacionamento INTEGER PRIMARY KEY AUTOINCREMENT,
     idCFOPOrigem int NOT NULL,
     idCFOPDestino int NOT NULL,
     ativo bit NOT NULL,
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE SPAtividade (
-    idAtividade INTEGER PRIMARY KEY,
+    idAtividade INTEGER PRIMARY KEY AUTOINCREMENT,
     idStatusAtividade int NOT NULL,
     idContribuinte int NOT NULL,
     idUsuarioOrigem int NOT NULL,
@@ -483,14 +483,14 @@ CREATE TABLE SPAtividade (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE SPCredAcum (
-    idCredAcum INTEGER PRIMARY KEY,
+    idCredAcum INTEGER PRIMARY KEY AUTOINCREMENT,
     idOcorrencia int,
     cr nvarchar,
     codAutorizacao nvarchar,
     valor decimal(18,2)
 );
 CREATE TABLE SPDetalhesCFOP (
-    idDetalhesCFOP INTEGER PRIMARY KEY,
+    idDetalhesCFOP INTEGER PRIMARY KEY AUTOINCREMENT,
     idDocumentoFiscal int,
     idCFOP int NOT NULL,
     cr nvarchar,
@@ -506,7 +506,7 @@ CREATE TABLE SPDetalhesCFOP (
     q14 nvarchar
 );
 CREATE TABLE SPDetalhesInterestaduais (
-    idDetalhesInterestaduais INTEGER PRIMARY KEY,
+    idDetalhesInterestaduais INTEGER PRIMARY KEY AUTOINCREMENT,
     idDetalhesCFOP int,
     cr nvarchar,
     uf nvarchar(2),
@@ -524,7 +524,7 @@ CREATE TABLE SPDetalhesInterestaduais (
     uf1 nvarchar(2)
 );
 CREATE TABLE SPDetalhesPagamentos (
-    idDetalhesPagamentos INTEGER PRIMARY KEY,
+    idDetalhesPagamentos INTEGER PRIMARY KEY AUTOINCREMENT,
     idDocumentoFiscal int,
     cr nvarchar,
     propriaOuST int NOT NULL,
@@ -532,7 +532,7 @@ CREATE TABLE SPDetalhesPagamentos (
     data datetime NOT NULL
 );
 CREATE TABLE SPDipamb (
-    idDipamb INTEGER PRIMARY KEY,
+    idDipamb INTEGER PRIMARY KEY AUTOINCREMENT,
     idDocumentoFiscal int,
     cr nvarchar,
     codDip nvarchar,
@@ -540,7 +540,7 @@ CREATE TABLE SPDipamb (
     valor decimal(18,2)
 );
 CREATE TABLE SPDocumentoFiscal (
-    idDocumentoFiscal INTEGER PRIMARY KEY,
+    idDocumentoFiscal INTEGER PRIMARY KEY AUTOINCREMENT,
     idRegistroMestre int NOT NULL,
     idContribuinte int NOT NULL,
     idStatusDeclaracao int NOT NULL,
@@ -564,7 +564,7 @@ CREATE TABLE SPDocumentoFiscal (
     q31 nvarchar
 );
 CREATE TABLE SPDocumentoFiscalAnalise (
-    idDocFiscalAnalise INTEGER PRIMARY KEY,
+    idDocFiscalAnalise INTEGER PRIMARY KEY AUTOINCREMENT,
     idDocumentoFiscal int NOT NULL,
     idDetalhesCFOP int NOT NULL,
     idUsuario int NOT NULL,
@@ -574,7 +574,7 @@ CREATE TABLE SPDocumentoFiscalAnalise (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE SPED (
-    idSPED INTEGER PRIMARY KEY,
+    idSPED INTEGER PRIMARY KEY AUTOINCREMENT,
     dataInicial datetime NOT NULL,
     dataFinal datetime NOT NULL,
     razaoSocial nvarchar,
@@ -585,7 +585,7 @@ CREATE TABLE SPED (
     registros nvarchar
 );
 CREATE TABLE SPIeSubstituido (
-    idIeSubstituido INTEGER PRIMARY KEY,
+    idIeSubstituido INTEGER PRIMARY KEY AUTOINCREMENT,
     idOcorrencia int,
     cr nvarchar,
     ieSubstituido nvarchar,
@@ -593,7 +593,7 @@ CREATE TABLE SPIeSubstituido (
     valor decimal(18,2)
 );
 CREATE TABLE SPIeSubstituto (
-    idIeSubstituto INTEGER PRIMARY KEY,
+    idIeSubstituto INTEGER PRIMARY KEY AUTOINCREMENT,
     idOcorrencia int,
     cr nvarchar,
     ieSubstituto nvarchar,
@@ -603,14 +603,14 @@ CREATE TABLE SPIeSubstituto (
     valor decimal(18,2)
 );
 CREATE TABLE SPIes (
-    idIe INTEGER PRIMARY KEY,
+    idIe INTEGER PRIMARY KEY AUTOINCREMENT,
     idOcorrencia int,
     cr nvarchar,
     ie nvarchar,
     valor decimal(18,2)
 );
 CREATE TABLE SPNotificacao (
-    idNotificacao INTEGER PRIMARY KEY,
+    idNotificacao INTEGER PRIMARY KEY AUTOINCREMENT,
     idDocumentoFiscal int NOT NULL,
     idTipoNotificacao int NOT NULL,
     idStatusNotificacao int NOT NULL,
@@ -620,7 +620,7 @@ CREATE TABLE SPNotificacao (
     dataCadastro datetime NOT NULL
 );
 CREATE TABLE SPOcorrencias (
-    idOcorrencia INTEGER PRIMARY KEY,
+    idOcorrencia INTEGER PRIMARY KEY AUTOINCREMENT,
     idDocumentoFiscal int,
     cr nvarchar,
     codSubItem nvarchar,
@@ -634,18 +634,18 @@ CREATE TABLE SPOcorrencias (
     q28 nvarchar
 );
 CREATE TABLE SPPrevisaoRepasseICMS (
-    idPrevisao INTEGER PRIMARY KEY,
+    idPrevisao INTEGER PRIMARY KEY AUTOINCREMENT,
     idMunicipio int NOT NULL,
     total decimal(18,2)
 );
 CREATE TABLE SPRegistroExportacao (
-    idRegistroExportacao INTEGER PRIMARY KEY,
+    idRegistroExportacao INTEGER PRIMARY KEY AUTOINCREMENT,
     idDocumentoFiscal int,
     cr nvarchar,
     re nvarchar
 );
 CREATE TABLE SPRegistroMestre (
-    idRegistroMestre INTEGER PRIMARY KEY,
+    idRegistroMestre INTEGER PRIMARY KEY AUTOINCREMENT,
     cr nvarchar,
     tipoDocumento nvarchar,
     dataGeracao datetime NOT NULL,
@@ -655,28 +655,28 @@ CREATE TABLE SPRegistroMestre (
     q05 nvarchar
 );
 CREATE TABLE SPRepasseICMS (
-    idRepasse INTEGER PRIMARY KEY,
+    idRepasse INTEGER PRIMARY KEY AUTOINCREMENT,
     idMunicipio int NOT NULL,
     idTotalRepasse int NOT NULL,
     mesRef int NOT NULL,
     anoRef int NOT NULL
 );
 CREATE TABLE SPTotalRepasseICMS (
-    idTotalRepasse INTEGER PRIMARY KEY,
+    idTotalRepasse INTEGER PRIMARY KEY AUTOINCREMENT,
     totalIcms decimal(18,2),
     totalIpi decimal(18,2),
     totalCompFinanc decimal(18,2),
     totalIpva decimal(18,2)
 );
 CREATE TABLE SPValoresPrevisaoRepasseICMS (
-    idValoresPrevisao INTEGER PRIMARY KEY,
+    idValoresPrevisao INTEGER PRIMARY KEY AUTOINCREMENT,
     idPrevisao int NOT NULL,
     dataCredito datetime,
     icms decimal(18,2),
     indSemana int NOT NULL
 );
 CREATE TABLE SPValoresRepasseICMS (
-    idValoresRepasse INTEGER PRIMARY KEY,
+    idValoresRepasse INTEGER PRIMARY KEY AUTOINCREMENT,
     idRepasse int NOT NULL,
     indSemana int NOT NULL,
     periodoArrecadacao nvarchar,
@@ -687,7 +687,7 @@ CREATE TABLE SPValoresRepasseICMS (
     ipva decimal(18,2)
 );
 CREATE TABLE SPZFMALC (
-    idZFMALC INTEGER PRIMARY KEY,
+    idZFMALC INTEGER PRIMARY KEY AUTOINCREMENT,
     idDetalhesInterestaduais int,
     cr nvarchar,
     nf nvarchar,
@@ -697,23 +697,23 @@ CREATE TABLE SPZFMALC (
     municipioDest nvarchar
 );
 CREATE TABLE Status (
-    idStatus INTEGER PRIMARY KEY,
+    idStatus INTEGER PRIMARY KEY AUTOINCREMENT,
     descricao nvarchar
 );
 CREATE TABLE StatusAtividade (
-    idStatusAtividade INTEGER PRIMARY KEY,
+    idStatusAtividade INTEGER PRIMARY KEY AUTOINCREMENT,
     descricao nvarchar
 );
 CREATE TABLE StatusDeclaracao (
-    idStatusDeclaracao INTEGER PRIMARY KEY,
+    idStatusDeclaracao INTEGER PRIMARY KEY AUTOINCREMENT,
     descricao nvarchar
 );
 CREATE TABLE StatusNotificacao (
-    idStatusNotificacao INTEGER PRIMARY KEY,
+    idStatusNotificacao INTEGER PRIMARY KEY AUTOINCREMENT,
     descricao nvarchar
 );
 CREATE TABLE TextoNotificacao (
-    idTextoNotificacao INTEGER PRIMARY KEY,
+    idTextoNotificacao INTEGER PRIMARY KEY AUTOINCREMENT,
     idTipoNotificacao int NOT NULL,
     textoPadrao01 nvarchar,
     textoPadrao02 nvarchar,
@@ -725,7 +725,7 @@ CREATE TABLE TipoNotificacao (
     descricao nvarchar
 );
 CREATE TABLE Usuario (
-    idUsuario INTEGER PRIMARY KEY,
+    idUsuario INTEGER PRIMARY KEY AUTOINCREMENT,
     idPerfil int NOT NULL,
     idStatus int NOT NULL,
     idEstado nvarchar(2),
@@ -735,7 +735,7 @@ CREATE TABLE Usuario (
     validaMac bit NOT NULL
 );
 CREATE TABLE ValorDefinitivoPorContribuinte (
-    Id INTEGER PRIMARY KEY,
+    Id INTEGER PRIMARY KEY AUTOINCREMENT,
     IdContribuinte int NOT NULL,
     Observacao nvarchar,
     Tipo nvarchar,
