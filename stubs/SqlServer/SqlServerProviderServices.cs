@@ -5,6 +5,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Globalization;
+using System.Runtime.CompilerServices;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Core.Common.CommandTrees;
 using System.Data.Entity.SqlServer;
@@ -128,15 +129,22 @@ namespace SigVaf.Stubs.SqlServer
     /// SQLite has no time type: a column declared "time" is text, and EF reads a TimeSpan through
     /// GetValue, so the reader hands such a value back as a TimeSpan. SQLite's UPPER and LOWER
     /// change ASCII letters only; SQL Server's change accented ones too. The schema's NOCASE columns
-    /// compare as SQL Server's case-insensitive collation does, not in byte order.
+    /// compare as SQL Server's case-insensitive collation does, not in byte order. These are set once
+    /// a connection: the connection keeps them when reopened, and SQLite refuses to replace them
+    /// while another of its readers is open.
     /// </summary>
     class StandInCommand : SqliteCommand
     {
+        static readonly ConditionalWeakTable<SqliteConnection, object> Prepared = new ConditionalWeakTable<SqliteConnection, object>();
+
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
-            Connection.CreateFunction("upper", (string text) => text?.ToUpperInvariant(), true);
-            Connection.CreateFunction("lower", (string text) => text?.ToLowerInvariant(), true);
-            Connection.CreateCollation("NOCASE", (x, y) => string.Compare(x, y, CultureInfo.InvariantCulture, CompareOptions.IgnoreCase));
+            if (Prepared.TryAdd(Connection, null))
+            {
+                Connection.CreateFunction("upper", (string text) => text?.ToUpperInvariant(), true);
+                Connection.CreateFunction("lower", (string text) => text?.ToLowerInvariant(), true);
+                Connection.CreateCollation("NOCASE", (x, y) => string.Compare(x, y, CultureInfo.InvariantCulture, CompareOptions.IgnoreCase));
+            }
             return new TimeDataReader(base.ExecuteDbDataReader(behavior));
         }
     }
