@@ -89,7 +89,10 @@ namespace SigVaf.Tests
             Assert.Equal(5, PerfilService.GetAll().Count);
             Assert.Equal("Gestor", PerfilService.GetAllByUsuario(usuario.idUsuario).Single().descricao);
             var perfil = PerfilService.Save(new Perfil { descricao = "Auditor" });
-            Assert.Equal("Auditor", PerfilService.GetById(perfil.idPerfil).descricao);
+            perfil.descricao = "Auditor fiscal";
+            PerfilService.Save(perfil);
+            Assert.Equal("Auditor fiscal", PerfilService.GetById(perfil.idPerfil).descricao);
+            Assert.Equal(6, PerfilService.GetAll().Count);
         }
 
         [Fact]
@@ -122,6 +125,9 @@ namespace SigVaf.Tests
             Assert.Null(ContadorService.GetByRazaoSocial("Contábil Nova"));
             Assert.Equal("A1", ContadorService.GetContribuintesByContadorId(contador.idContador).Single().inscricaoEstadual);
             Assert.Equal(2, LogService<Contador>.GetByTableRegisterId("Contador", contador.idContador).Count);
+            lido.Endereco.Add(new Endereco { idEstado = "RJ", idContador = contador.idContador, cidade = "Niterói" });
+            ContadorService.Save(lido, "teste");
+            Assert.Equal(new[] { "Santos", "Niterói" }, ContadorService.GetById(contador.idContador).Endereco.Select(_ => _.cidade));
 
             Assert.True(ContadorService.IsUnique(999));
             Assert.False(ContadorService.IsUnique(998));

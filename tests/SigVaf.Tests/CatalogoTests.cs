@@ -72,8 +72,10 @@ namespace SigVaf.Tests
             var abate = CNAEService.Save(new CNAE { codigo = "10.11-2/01", descricao = "Abate", dataCadastro = DateTime.Now }, "teste");
             var contribuinte = ContribuinteTests.NovoContribuinte(111, "A1", "SP", varejo.idCNAE);
 
+            varejo.descricao = "Varejo alimentar";
+            CNAEService.Save(varejo, "teste");
             Assert.Equal(2, CNAEService.GetAll().Count);
-            Assert.Equal("Varejo", CNAEService.GetById(varejo.idCNAE).descricao);
+            Assert.Equal("Varejo alimentar", CNAEService.GetById(varejo.idCNAE).descricao);
             Assert.Equal(varejo.idCNAE, CNAEService.GetByCodigo("4711301").idCNAE);
             Assert.Null(CNAEService.GetByCodigo("47.11-3/01"));
             Assert.Equal(varejo.idCNAE, CNAEService.GetAllByContribuinteId(contribuinte.idContribuinte).Single().idCNAE);
@@ -95,15 +97,20 @@ namespace SigVaf.Tests
             var regra = RegrasService.Save(new Regras { idEstado = "SP", idCFOP = cfop.idCFOP, idCNAE = cnae.idCNAE, regra = "A > B", dataCadastro = DateTime.Now }, "teste");
 
             Assert.Equal("A > B", RegrasService.GetById(regra.idRegra).regra);
+            regra.regra = "A >= B";
+            RegrasService.Save(regra, "teste");
             var regras = RegrasService.GetAllByIdCFOP(cfop.idCFOP);
             Assert.Equal("Varejo", regras.Single().CNAE.descricao);
             Assert.Equal(5102, regras.Single().CFOP.codigoFiscalOperacao);
+            Assert.Equal("A >= B", regras.Single().regra);
             Assert.Equal(1, RegrasService.Delete(regra.idRegra));
             Assert.Null(RegrasService.GetById(regra.idRegra));
 
             var comCfop = FormulasService.Save(new Formulas { idEstado = "SP", idCFOP = cfop.idCFOP, formula = "F1", dataCadastro = DateTime.Now }, "teste");
             var semCfop = FormulasService.Save(new Formulas { idEstado = "SP", formula = "F2", dataCadastro = DateTime.Now }, "teste");
-            FormulasService.Save(new Formulas { idEstado = "RJ", formula = "F3", dataCadastro = DateTime.Now }, "teste");
+            var rj = FormulasService.Save(new Formulas { idEstado = "RJ", formula = "F3", dataCadastro = DateTime.Now }, "teste");
+            rj.formula = "F4";
+            FormulasService.Save(rj, "teste");
 
             Assert.Equal("F1", FormulasService.GetById(comCfop.idFormula).formula);
             var sp = FormulasService.GetAll("SP");
@@ -113,7 +120,7 @@ namespace SigVaf.Tests
 
             Assert.Equal(2, FormulasService.DeleteAll(new List<int> { comCfop.idFormula, semCfop.idFormula, 999 }));
             Assert.Empty(FormulasService.GetAll("SP"));
-            Assert.Single(FormulasService.GetAll("RJ"));
+            Assert.Equal("F4", FormulasService.GetAll("RJ").Single().formula);
         }
     }
 }

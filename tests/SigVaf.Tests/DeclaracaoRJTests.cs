@@ -90,7 +90,9 @@ namespace SigVaf.Tests
             RJDeclaracaoAnaliseService.Save(new RJDeclaracaoAnalise { idDeclaracao = declaracao.idDeclaracao, idEntradaSaida = linha.idEntradaSaida, idUsuario = usuario.idUsuario, data = new DateTime(2025, 5, 1), comentario = "primeira", dataCadastro = DateTime.Now }, "teste");
 
             Assert.Equal("maria", RJDeclaracaoAnaliseService.GetById(segunda.idDeclaracaoAnalise).Usuario.login);
-            Assert.Equal(new[] { "primeira", "segunda" }, RJDeclaracaoAnaliseService.GetAllByDeclaracaoId(declaracao.idDeclaracao).Select(_ => _.comentario));
+            segunda.comentario = "segunda revista";
+            RJDeclaracaoAnaliseService.Save(segunda, "teste");
+            Assert.Equal(new[] { "primeira", "segunda revista" }, RJDeclaracaoAnaliseService.GetAllByDeclaracaoId(declaracao.idDeclaracao).Select(_ => _.comentario));
             Assert.Equal(2, RJDeclaracaoAnaliseService.GetAllByDeclaracaoIdEntradaSaidaId(declaracao.idDeclaracao, linha.idEntradaSaida).Count);
             Assert.Empty(RJDeclaracaoAnaliseService.GetAllByDeclaracaoIdEntradaSaidaId(declaracao.idDeclaracao, 999));
             Assert.Equal(1, RJDeclaracaoAnaliseService.Delete(segunda.idDeclaracaoAnalise));
@@ -116,6 +118,7 @@ namespace SigVaf.Tests
             var porFiscal = RJAtividadeService.GetDeclaracoesByFiscal(fiscal.idUsuario).Single();
             Assert.Equal(declaracao.idDeclaracao, porFiscal.idDeclaracao);
             Assert.Equal("gestor", porFiscal.Contribuinte.RJAtividade.Single().Usuario.login);
+            Assert.Empty(RJAtividadeService.GetDeclaracoesByFiscal(origem.idUsuario));
             Assert.Equal("fiscal", ContribuinteService.GetAllByUF_TelaProcessos("RJ").Single(_ => _.idContribuinte == contribuinte.idContribuinte).RJAtividade.Single().Usuario1.login);
 
             var tipo = TipoNotificacaoService.Save(new TipoNotificacao { descricao = "Divergência" }, "teste");
@@ -128,6 +131,9 @@ namespace SigVaf.Tests
             Assert.Equal(3, linha.mesReferencia);
             Assert.Equal("Divergência", linha.descricaoTipoNotificacao);
             Assert.Equal("fiscal", linha.login);
+            notificacao.nomeArquivo = "n2.pdf";
+            RJNotificacaoService.Save(notificacao, "teste");
+            Assert.Equal("n2.pdf", RJNotificacaoService.GetAllByDeclaracaoId(declaracao.idDeclaracao).Single().nomeArquivo);
 
             Assert.Equal(1, RJNotificacaoService.UpdateStatus(notificacao.idNotificacao));
             Assert.Equal("Lido", RJNotificacaoService.GetById(notificacao.idNotificacao).StatusNotificacao.descricao);

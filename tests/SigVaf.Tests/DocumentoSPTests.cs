@@ -88,7 +88,9 @@ namespace SigVaf.Tests
             SPDocumentoFiscalAnaliseService.Save(new SPDocumentoFiscalAnalise { idDocumentoFiscal = documento.idDocumentoFiscal, idDetalhesCFOP = detalhe.idDetalhesCFOP, idUsuario = usuario.idUsuario, data = new DateTime(2025, 5, 1), comentario = "primeira", dataCadastro = DateTime.Now }, "teste");
 
             Assert.Equal("segunda", SPDocumentoFiscalAnaliseService.GetById(segunda.idDocFiscalAnalise).comentario);
-            Assert.Equal(new[] { "primeira", "segunda" }, SPDocumentoFiscalAnaliseService.GetAllByDocFiscalId(documento.idDocumentoFiscal).Select(_ => _.comentario));
+            segunda.comentario = "segunda revista";
+            SPDocumentoFiscalAnaliseService.Save(segunda, "teste");
+            Assert.Equal(new[] { "primeira", "segunda revista" }, SPDocumentoFiscalAnaliseService.GetAllByDocFiscalId(documento.idDocumentoFiscal).Select(_ => _.comentario));
             Assert.Equal("maria", SPDocumentoFiscalAnaliseService.GetAllByDocFiscalIdDetalheCFOPId(documento.idDocumentoFiscal, detalhe.idDetalhesCFOP).First().Usuario.login);
             Assert.Empty(SPDocumentoFiscalAnaliseService.GetAllByDocFiscalIdDetalheCFOPId(documento.idDocumentoFiscal, 999));
             Assert.Equal(1, SPDocumentoFiscalAnaliseService.Delete(segunda.idDocFiscalAnalise));
@@ -111,12 +113,16 @@ namespace SigVaf.Tests
             Assert.Equal("visitar", SPAtividadeService.GetById(atividade.idAtividade).comentario);
             var porFiscal = SPAtividadeService.GetDeclaracoesByFiscal(fiscal.idUsuario).Single();
             Assert.Equal(documento.idDocumentoFiscal, porFiscal.idDocumentoFiscal);
+            Assert.Empty(SPAtividadeService.GetDeclaracoesByFiscal(origem.idUsuario));
             Assert.Equal("Encaminhada", porFiscal.Contribuinte.SPAtividade.Single().StatusAtividade.descricao);
 
             var tipo = TipoNotificacaoService.Save(new TipoNotificacao { descricao = "Omissão" }, "teste");
             var notificacao = SPNotificacaoService.Save(new SPNotificacao { idDocumentoFiscal = documento.idDocumentoFiscal, idTipoNotificacao = tipo.idTipoNotificacao, idStatusNotificacao = 2, idUsuario = fiscal.idUsuario, dataRetorno = DateTime.Today, dataCadastro = DateTime.Now }, "teste");
             Assert.Equal("Omissão", SPNotificacaoService.GetById(notificacao.idNotificacao).TipoNotificacao.descricao);
+            notificacao.nomeArquivo = "n2.pdf";
+            SPNotificacaoService.Save(notificacao, "teste");
             Assert.Equal("fiscal", SPNotificacaoService.GetAllByDocumentoFiscalId(documento.idDocumentoFiscal).Single().Usuario.login);
+            Assert.Equal("n2.pdf", SPNotificacaoService.GetById(notificacao.idNotificacao).nomeArquivo);
             Assert.Equal(1, SPNotificacaoService.UpdateStatus(notificacao.idNotificacao));
             Assert.Equal("Lido", SPNotificacaoService.GetById(notificacao.idNotificacao).StatusNotificacao.descricao);
             Assert.Equal(0, SPNotificacaoService.UpdateStatus(999));

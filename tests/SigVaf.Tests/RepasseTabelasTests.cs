@@ -84,18 +84,30 @@ namespace SigVaf.Tests
         [Fact]
         public void TabelasDeStatus_SaveAndRead()
         {
-            Assert.Equal("Suspenso", StatusService.Save(new Status { descricao = "Suspenso" }).descricao);
+            var suspenso = StatusService.Save(new Status { descricao = "Suspenso" });
+            suspenso.descricao = "Suspensa";
+            StatusService.Save(suspenso);
+            Assert.Equal("Suspensa", StatusService.GetById(suspenso.idStatus).descricao);
             Assert.Equal("Ativo", StatusService.GetById(1).descricao);
             Assert.Equal(3, StatusService.GetAll().Count);
             var atividade = StatusAtividadeService.Save(new StatusAtividade { descricao = "Cancelada" });
-            Assert.Equal("Cancelada", StatusAtividadeService.GetById(atividade.idStatusAtividade).descricao);
+            int idCancelada = atividade.idStatusAtividade;
+            atividade.descricao = "Cancelada pelo gestor";
+            StatusAtividadeService.Save(atividade);
+            Assert.Equal("Cancelada pelo gestor", StatusAtividadeService.GetById(idCancelada).descricao);
             Assert.Null(StatusAtividadeService.GetById(99));
             var declaracao = StatusDeclaracaoService.Save(new StatusDeclaracao { descricao = "Arquivada" });
-            Assert.Equal("Arquivada", StatusDeclaracaoService.GetById(declaracao.idStatusDeclaracao).descricao);
+            int idArquivada = declaracao.idStatusDeclaracao;
+            declaracao.descricao = "Arquivada em papel";
+            StatusDeclaracaoService.Save(declaracao);
+            Assert.Equal("Arquivada em papel", StatusDeclaracaoService.GetById(idArquivada).descricao);
             var notificacao = StatusNotificacaoService.Save(new StatusNotificacao { descricao = "Respondida" });
-            Assert.Equal("Respondida", StatusNotificacaoService.GetById(notificacao.idStatusNotificacao).descricao);
+            int idRespondida = notificacao.idStatusNotificacao;
+            notificacao.descricao = "Respondida por e-mail";
+            StatusNotificacaoService.Save(notificacao);
+            Assert.Equal("Respondida por e-mail", StatusNotificacaoService.GetById(idRespondida).descricao);
             Assert.Equal("Não Lido", StatusNotificacaoService.GetById(2).descricao);
-            Assert.Single(LogService<StatusNotificacao>.GetByTable("StatusNotificacao"));
+            Assert.Equal(2, LogService<StatusNotificacao>.GetByTable("StatusNotificacao").Count);
         }
 
         [Fact]

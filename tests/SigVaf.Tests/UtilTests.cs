@@ -26,13 +26,15 @@ namespace SigVaf.Tests
             public bool Ativo { get; set; }
             public int? Opcional { get; set; }
             public long? OpcionalLongo { get; set; }
+            public decimal? Valor { get; set; }
+            public DateTime Data { get; set; }
             public Filho Filho { get; set; }
         }
 
         static readonly List<Item> Itens = new List<Item>
         {
-            new Item { Nome = "xabz", Curto = 1, Numero = 10, Longo = 100, Ativo = true, Opcional = 5, OpcionalLongo = 7, Filho = new Filho { Nome = "b" } },
-            new Item { Nome = "outro", Curto = 2, Numero = 20, Longo = 200, Ativo = false, Opcional = 6, OpcionalLongo = 8, Filho = new Filho { Nome = "a" } },
+            new Item { Nome = "xabz", Curto = 1, Numero = 10, Longo = 100, Ativo = true, Opcional = 5, OpcionalLongo = 7, Valor = 2.5m, Data = new DateTime(2025, 3, 1), Filho = new Filho { Nome = "b" } },
+            new Item { Nome = "outro", Curto = 2, Numero = 20, Longo = 200, Ativo = false, Opcional = 6, OpcionalLongo = 8, Valor = 2m, Data = new DateTime(2025, 3, 2), Filho = new Filho { Nome = "a" } },
         };
 
         static List<Item> Filtra(string chave, string valor)
@@ -58,6 +60,8 @@ namespace SigVaf.Tests
             Assert.Equal("outro", Assert.Single(Filtra("Ativo", "false")).Nome);
             Assert.Equal("xabz", Assert.Single(Filtra("Opcional", "5")).Nome);
             Assert.Equal("outro", Assert.Single(Filtra("OpcionalLongo", "8")).Nome);
+            Assert.Equal("outro", Assert.Single(Filtra("Valor", "2")).Nome);
+            Assert.Equal("outro", Assert.Single(Filtra("Data", "2025-03-02")).Nome);
             Assert.Equal("a", Assert.Single(Filtra("Filho.Nome", "a")).Filho.Nome);
             Assert.Empty(new GenericCompiler<Item>().SetWhere(new Dictionary<string, string> { { "Nome", " " } }));
             Assert.Empty(new GenericCompiler<Item>().SetWhere());
@@ -78,6 +82,7 @@ namespace SigVaf.Tests
             public string Nome { get; set; }
             public int Numero { get; set; }
             public int Ausente { get; set; } = 9;
+            public decimal? Valor { get; set; }
         }
 
         [Fact]
@@ -86,13 +91,15 @@ namespace SigVaf.Tests
             var tabela = new DataTable();
             tabela.Columns.Add("Nome");
             tabela.Columns.Add("Numero");
-            tabela.Rows.Add("a", "12");
-            tabela.Rows.Add("b", "x");
+            tabela.Columns.Add("Valor", typeof(decimal));
+            tabela.Rows.Add("a", "12", 1.5m);
+            tabela.Rows.Add("b", "x", DBNull.Value);
 
             var lista = tabela.DataTableToList<Linha>();
 
             Assert.Equal(new[] { "a", "b" }, lista.Select(_ => _.Nome));
             Assert.Equal(new[] { 12, 0 }, lista.Select(_ => _.Numero));
+            Assert.Equal(new decimal?[] { 1.5m, null }, lista.Select(_ => _.Valor));
             Assert.All(lista, _ => Assert.Equal(9, _.Ausente));
         }
 

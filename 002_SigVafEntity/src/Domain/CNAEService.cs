@@ -11,11 +11,14 @@ namespace SigVaf.Entity.Domain
     {
         public static CNAE Save(CNAE cnae, string usuarioLog)
         {
-            // The lookup only feeds the log; the entity is always added as new, whatever its id.
+            // The lookup only feeds the log; id 0 is added as new, any other id updates its row.
             CNAE old = GetById(cnae.idCNAE);
             using (SigVafEntities context = new SigVafEntities())
             {
-                context.CNAE.Add(cnae);
+                if (cnae.idCNAE == 0)
+                    context.CNAE.Add(cnae);
+                else
+                    context.Entry(cnae).State = EntityState.Modified;
                 context.SaveChanges();
             }
             if (old != null)

@@ -26,10 +26,10 @@ namespace SigVaf.Entity.Domain
                 {
                     context.Entry(contador).State = System.Data.Entity.EntityState.Modified;
 
-                    // Only the addresses already attached to the accountant are marked modified.
+                    // Addresses with key 0 are added, the others marked modified.
                     contador.Endereco.ToList().ForEach(x =>
                         {
-                            context.Entry(x).State = System.Data.Entity.EntityState.Modified;
+                            context.Entry(x).State = x.idEndereco == 0 ? System.Data.Entity.EntityState.Added : System.Data.Entity.EntityState.Modified;
                         });
                 }
 

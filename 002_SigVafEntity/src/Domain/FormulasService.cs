@@ -17,8 +17,11 @@ namespace SigVaf.Entity.Domain
 
             using (var db = new SigVafEntities())
             {
-                // Add always marks the entity as new, even when idFormula already exists.
-                db.Formulas.Add(formula);
+                // Id 0 is added as new; any other id updates the existing row.
+                if (formula.idFormula == 0)
+                    db.Formulas.Add(formula);
+                else
+                    db.Entry(formula).State = EntityState.Modified;
                 db.SaveChanges();
             }
 

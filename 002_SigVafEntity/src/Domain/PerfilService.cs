@@ -42,8 +42,11 @@ namespace SigVaf.Entity.Domain
 
             using (var db = new SigVafEntities())
             {
-                // Add always marks the entity as new, even when idPerfil is already set.
-                db.Perfil.Add(perfil);
+                // Id 0 is added as new; any other id updates the existing row.
+                if (perfil.idPerfil == 0)
+                    db.Perfil.Add(perfil);
+                else
+                    db.Entry(perfil).State = System.Data.Entity.EntityState.Modified;
                 var result = db.SaveChanges();
             }
 

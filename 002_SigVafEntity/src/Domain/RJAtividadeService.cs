@@ -47,8 +47,7 @@ namespace SigVaf.Entity.Domain
             
         }
         /// <summary>
-        /// The idFiscal argument is not used: this returns every declaration whose taxpayer has at
-        /// least one activity.
+        /// Returns every declaration whose taxpayer has an activity sent to the inspector idFiscal.
         /// </summary>
         public static IList<RJDeclaracao> GetDeclaracoesByFiscal(int idFiscal)
         {
@@ -62,7 +61,7 @@ namespace SigVaf.Entity.Domain
                                 .Include(_ => _.Contribuinte.RJAtividade.Select(s => s.StatusAtividade))
                                 .Include(_ => _.Contribuinte.RJAtividade.Select(u => u.Usuario))
                                 .Include(_ => _.StatusDeclaracao)
-                                .Where(_ => _.Contribuinte.RJAtividade.Any())
+                                .Where(_ => _.Contribuinte.RJAtividade.Any(a => a.idUsuarioDestino == idFiscal))
                                 .ToList();
                 return retorno;
             }

@@ -11,15 +11,18 @@ namespace SigVaf.Entity.Domain
     public class RJDeclaracaoAnaliseService
     {
         /// <summary>
-        /// Always inserts, even when the id is already set; the old-version lookup only affects
-        /// what gets logged.
+        /// Id 0 inserts and any other id updates; the old-version lookup only affects what gets
+        /// logged.
         /// </summary>
         public static RJDeclaracaoAnalise Save(RJDeclaracaoAnalise analise, string usuarioLog)
         {
             var oldVersion = GetById(analise.idDeclaracaoAnalise);
             using (SigVafEntities ctx = new SigVafEntities())
             {
-                ctx.RJDeclaracaoAnalise.Add(analise);
+                if (analise.idDeclaracaoAnalise == 0)
+                    ctx.RJDeclaracaoAnalise.Add(analise);
+                else
+                    ctx.Entry(analise).State = EntityState.Modified;
 
                 ctx.SaveChanges();
             }
@@ -91,8 +94,7 @@ namespace SigVaf.Entity.Domain
         }
 
         /// <summary>
-        /// Returns the rows affected; a missing id leaves obj null, and passing it to Remove
-        /// throws.
+        /// Returns the rows affected; a missing id leaves obj null, and nothing is removed.
         /// </summary>
         public static int Delete(int idDeclaracaoAnalise)
         {
@@ -100,7 +102,8 @@ namespace SigVaf.Entity.Domain
             {
                 var obj = ctx.RJDeclaracaoAnalise.FirstOrDefault(_ => _.idDeclaracaoAnalise == idDeclaracaoAnalise);
 
-                ctx.RJDeclaracaoAnalise.Remove(obj);
+                if (obj != null)
+                    ctx.RJDeclaracaoAnalise.Remove(obj);
 
                 return ctx.SaveChanges();
             }

@@ -78,9 +78,11 @@ namespace SigVaf.Entity.Domain
 
             using (var context = new SigVafEntities())
             {
-                // Always adds the notification as new, even when a stored copy with the same id
-                // was found above.
-                context.RJNotificacao.Add(notificacao);
+                // Id 0 is added as new; any other id updates the stored copy.
+                if (notificacao.idNotificacao == 0)
+                    context.RJNotificacao.Add(notificacao);
+                else
+                    context.Entry(notificacao).State = EntityState.Modified;
 
                 context.SaveChanges();
             }
@@ -97,10 +99,11 @@ namespace SigVaf.Entity.Domain
         {
             using (var context = new SigVafEntities())
             {
-                // A missing id yields null here, which Remove rejects.
+                // A missing id yields null here, and nothing is removed.
                 var notificacao = context.RJNotificacao.FirstOrDefault(_ => _.idNotificacao == idNotificacao);
 
-                context.RJNotificacao.Remove(notificacao);
+                if (notificacao != null)
+                    context.RJNotificacao.Remove(notificacao);
 
                 return context.SaveChanges();
             }

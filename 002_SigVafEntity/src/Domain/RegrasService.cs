@@ -14,8 +14,11 @@ namespace SigVaf.Entity.Domain
 
             using (var db = new SigVafEntities())
             {
-                // Add always marks the rule as new, regardless of idRegra.
-                db.Regras.Add(regra);
+                // Id 0 is added as new; any other id updates the existing rule.
+                if (regra.idRegra == 0)
+                    db.Regras.Add(regra);
+                else
+                    db.Entry(regra).State = EntityState.Modified;
                 var result = db.SaveChanges();
             }
 

@@ -49,8 +49,8 @@ namespace SigVaf.Entity.Domain
         }
 
         /// <summary>
-        /// idFiscal is not used in the filter: every fiscal document whose taxpayer has at least
-        /// one activity is returned.
+        /// Every fiscal document whose taxpayer has an activity sent to the inspector idFiscal is
+        /// returned.
         /// </summary>
         public static IList<SPDocumentoFiscal> GetDeclaracoesByFiscal(int idFiscal)
         {
@@ -58,7 +58,7 @@ namespace SigVaf.Entity.Domain
             {
                 // Status and Usuario of each activity are eager-loaded because the context is
                 // disposed before the caller reads them.
-                return db.SPDocumentoFiscal.Include(_ => _.Contribuinte).Include(_ => _.Contribuinte.SPAtividade).Include(_ => _.Contribuinte.SPAtividade.Select(s => s.StatusAtividade)).Include(_ => _.Contribuinte.SPAtividade.Select(u => u.Usuario)).Include(_ => _.StatusDeclaracao).Where(_ => _.Contribuinte.SPAtividade.Any()).ToList();
+                return db.SPDocumentoFiscal.Include(_ => _.Contribuinte).Include(_ => _.Contribuinte.SPAtividade).Include(_ => _.Contribuinte.SPAtividade.Select(s => s.StatusAtividade)).Include(_ => _.Contribuinte.SPAtividade.Select(u => u.Usuario)).Include(_ => _.StatusDeclaracao).Where(_ => _.Contribuinte.SPAtividade.Any(a => a.idUsuarioDestino == idFiscal)).ToList();
             }
         }
 

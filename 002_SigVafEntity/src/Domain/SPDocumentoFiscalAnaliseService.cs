@@ -23,9 +23,11 @@ namespace SigVaf.Entity.Domain
             
             using (var contexto = new SigVafEntities())
             {
-                // Add always marks the entity as new, so the save inserts a row rather than
-                // updating an existing one, whatever its id.
-                contexto.SPDocumentoFiscalAnalise.Add(analise);
+                // Id 0 inserts a row; any other id updates the existing note.
+                if (analise.idDocFiscalAnalise == 0)
+                    contexto.SPDocumentoFiscalAnalise.Add(analise);
+                else
+                    contexto.Entry(analise).State = EntityState.Modified;
                 contexto.SaveChanges();
             }
 

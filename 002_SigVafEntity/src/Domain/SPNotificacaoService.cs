@@ -47,9 +47,11 @@ namespace SigVaf.Entity.Domain
 
             using (var ent = new SigVafEntities())
             {
-                // Add marks the whole graph as new, so the entity is always inserted, even when
-                // idNotificacao already has a value.
-                ent.SPNotificacao.Add(notificacao);
+                // Id 0 adds the whole graph as new; any other id updates the stored row.
+                if (notificacao.idNotificacao == 0)
+                    ent.SPNotificacao.Add(notificacao);
+                else
+                    ent.Entry(notificacao).State = EntityState.Modified;
                 ent.SaveChanges();
             }
 

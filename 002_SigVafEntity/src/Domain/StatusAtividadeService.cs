@@ -6,8 +6,8 @@ namespace SigVaf.Entity.Domain
     public class StatusAtividadeService
     {
         /// <summary>
-        /// Always inserts. The earlier row with the same id is fetched first so both states can be
-        /// logged under the fixed user name "statusUser".
+        /// Id 0 inserts, any other id updates. The earlier row with the same id is fetched first so
+        /// both states can be logged under the fixed user name "statusUser".
         /// </summary>
         public static StatusAtividade Save(StatusAtividade status)
         {
@@ -15,7 +15,10 @@ namespace SigVaf.Entity.Domain
 
             using (var ent = new SigVafEntities())
             {
-                ent.StatusAtividade.Add(status);
+                if (status.idStatusAtividade == 0)
+                    ent.StatusAtividade.Add(status);
+                else
+                    ent.Entry(status).State = System.Data.Entity.EntityState.Modified;
                 ent.SaveChanges();
             }
 

@@ -13,8 +13,11 @@ namespace SigVaf.Entity.Domain
 
             using (var sigVafEntities = new SigVafEntities())
             {
-                // Every call goes through Add, whatever the id.
-                sigVafEntities.StatusNotificacao.Add(status);
+                // Id 0 is added as new; any other id updates the existing row.
+                if (status.idStatusNotificacao == 0)
+                    sigVafEntities.StatusNotificacao.Add(status);
+                else
+                    sigVafEntities.Entry(status).State = System.Data.Entity.EntityState.Modified;
                 sigVafEntities.SaveChanges();
             }
 

@@ -14,8 +14,11 @@ namespace SigVaf.Entity.Domain
 
             using (var sigVafEntities = new SigVafEntities())
             {
-                // Every call goes through Add, whatever the id.
-                sigVafEntities.Status.Add(status);
+                // Id 0 is added as new; any other id updates the existing row.
+                if (status.idStatus == 0)
+                    sigVafEntities.Status.Add(status);
+                else
+                    sigVafEntities.Entry(status).State = System.Data.Entity.EntityState.Modified;
                 sigVafEntities.SaveChanges();
             }
 

@@ -126,14 +126,13 @@ namespace SigVaf.Entity.Util
                                     }
                                 }
 
-                                // Any other nullable type is treated as Int32, both for parsing
-                                // and for the cast.
-                                constantExpression = Expression.Constant(Int32.Parse(clause.Value));
-                                memberExpression = Expression.Convert(memberExpression, typeof(Int32));
+                                // Any other nullable type is parsed and cast as its underlying type.
+                                constantExpression = Expression.Constant(Convert.ChangeType(clause.Value, type.GenericTypeArguments[0]));
+                                memberExpression = Expression.Convert(memberExpression, type.GenericTypeArguments[0]);
                                 break;
-                            // Leaves the constant null for types not listed, such as DateTime or
-                            // decimal. Expression.Equal then throws.
+                            // Types not listed, such as DateTime or decimal, are parsed as their own type.
                             default:
+                                constantExpression = Expression.Constant(Convert.ChangeType(clause.Value, type));
                                 break;
                         }
 

@@ -12,8 +12,7 @@ namespace SigVaf.Entity.Util
         /// <summary>
         /// Properties that are missing from the row, or that fail conversion, are skipped silently
         /// and keep their default values. Any other failure returns null instead of a list.
-        /// Convert.ChangeType cannot convert to Nullable types, so such properties are always left
-        /// unset.
+        /// Nullable properties are converted to their underlying type; a DBNull leaves them null.
         /// </summary>
         public static List<T> DataTableToList<T>(this DataTable table) where T : class, new()
         {
@@ -30,7 +29,7 @@ namespace SigVaf.Entity.Util
                         try
                         {
                             PropertyInfo propertyInfo = obj.GetType().GetProperty(prop.Name);
-                            propertyInfo.SetValue(obj, Convert.ChangeType(row[prop.Name], propertyInfo.PropertyType), null);
+                            propertyInfo.SetValue(obj, Convert.ChangeType(row[prop.Name], Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType), null);
                         }
                         catch
                         {
